@@ -65,7 +65,7 @@ namespace Migrator.WebWizForums
             /// </summary>
             public IAction getAction(string Name)
             {
-                foreach(IAction x in actions)
+                foreach(IAction x in Actions)
                     if (x.Name == Name)
                         return (x);
                 return (null);

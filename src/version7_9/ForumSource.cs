@@ -29,9 +29,9 @@ namespace Migrator.WebWizForums.version7_9
             public void Get()
             {
                 objects = new ObjectSet();
-                status.AddEvent(new Event(EventType.Normal, "Initializing", "Initializing Action", DateTime.Now));
+                Status.AddEvent(new Event(EventType.Normal, "Initializing", "Initializing Action", DateTime.Now));
                 
-                OleDbConnection sourceConnection = new OleDbConnection(settings["ConnectionString"].ToString());
+                OleDbConnection sourceConnection = new OleDbConnection(Settings["ConnectionString"].ToString());
                 OleDbDataReader reader;
                 OleDbCommand command = new OleDbCommand("SELECT tblCategory.Cat_name, tblForum.Forum_name, tblForum.Forum_description FROM tblCategory INNER JOIN tblForum ON tblCategory.Cat_ID = tblForum.Cat_ID;", sourceConnection);
 

@@ -27,9 +27,9 @@ namespace Migrator.WebWizForums.version7_9
             public void Get()
             {
                 objects = new ObjectSet();
-                status.AddEvent(new Event(EventType.Normal, "Intilizing", "Intilizing Database Connection", DateTime.Now));
+                Status.AddEvent(new Event(EventType.Normal, "Intilizing", "Intilizing Database Connection", DateTime.Now));
                 
-                OleDbConnection sourceConnection = new OleDbConnection(settings["ConnectionString"].ToString());
+                OleDbConnection sourceConnection = new OleDbConnection(Settings["ConnectionString"].ToString());
                 // The row count is read first so that progress can be given as a percentage while
                 // the reader is walked.
                 OleDbCommand command = new OleDbCommand("SELECT Count(Author_ID) FROM tblAuthor;", sourceConnection);
