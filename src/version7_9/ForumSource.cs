@@ -96,9 +96,9 @@ namespace Migrator.WebWizForums.version7_9
                     newPost.Posted = (DateTime)row[3];
 
                     newPost.User = new User(row[4].ToString(), row[5].ToString());
-                    // Only the top-level entries of Objects are compared with the forum name from
-                    // the row.
-                    foreach (Forum thisForum in this.Objects)
+                    // The forum name from the row is compared with the forums inside each category.
+                    foreach (Forum category in this.Objects)
+                    foreach (Forum thisForum in category.Forums)
                         if (thisForum.Name.Equals(row[0].ToString()))
                         {
                             bool found=false;
