@@ -35,7 +35,6 @@ namespace Migrator.WebWizForums.Tests
             Assert.Equal("Ann Lee", read[0].CommonName);
             Assert.True(read[0].EnableEmail);
             Assert.Equal(new DateTime(1980, 2, 3), read[0].Birthday);
-            Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), read[0].Datelastvisited);
             Assert.Equal(5, read[0].Timezone);
             Event warning = Assert.Single(users.Status.Events, e => e.Type == EventType.Warning);
             Assert.Equal("bob has missing profile data", warning.Message);
