@@ -40,5 +40,10 @@ namespace System.Data.OleDb
         {
             return reader.GetInt32(ordinal);
         }
+
+        public void Close()
+        {
+            reader.Close();
+        }
     }
 }

@@ -79,7 +79,9 @@ namespace Migrator.WebWizForums.Tests
         {
             foreach (int index in new[] { 0, 1 })
             {
-                ISourceAction action = Run(index, "/no/such/forum.db");
+                // A fresh action with its default settings: their Access path is not on this machine.
+                ISourceAction action = (ISourceAction)new Version7_9().Actions[index];
+                action.Get();
                 Assert.Contains(action.Status.Events, e => e.Type == EventType.Error && e.Title == "Data Connection Failed!");
                 Assert.Equal(100, action.Status.Completed);
                 Assert.Empty(action.Objects);

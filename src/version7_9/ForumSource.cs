@@ -74,6 +74,7 @@ namespace Migrator.WebWizForums.version7_9
                         this.Objects.Add(newForum1);
                     }
                 }
+                reader.Close();
                 command.Dispose();
                 // i counts forum rows here; categories created along the way are not included.
                 status.AddEvent(new Event(EventType.Normal, "Loaded " + i.ToString() + " Forums and Groups", "Loaded " + i.ToString() + " Forums, Sub Forums and Groups from Source", DateTime.Now));

@@ -94,6 +94,7 @@ namespace Migrator.WebWizForums.version7_9
                     status.AddEvent(new Event(EventType.Normal, "Processed user " + reader.GetString(0), "Processed user " + reader.GetString(0), DateTime.Now));
 
                 }
+                reader.Close();
             }
 
             public Settings Settings
