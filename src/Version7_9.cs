@@ -65,9 +65,9 @@ namespace Migrator.WebWizForums
             /// </summary>
             public IAction getAction(string Name)
             {
-                foreach(IAction x in Actions)
-                    if (x.Name == Name)
-                        return (x);
+                foreach(IAction action in Actions)
+                    if (action.Name == Name)
+                        return (action);
                 return (null);
             }
             #endregion

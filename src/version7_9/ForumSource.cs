@@ -40,10 +40,10 @@ namespace Migrator.WebWizForums.version7_9
                     sourceConnection.Open();
                     reader = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
                 }
-                catch (Exception x)
+                catch (Exception ex)
                 {
                     status.Completed = 100;
-                    status.AddEvent(new Event(EventType.Error, "Data Connection Failed!", x.Message, x, DateTime.Now));
+                    status.AddEvent(new Event(EventType.Error, "Data Connection Failed!", ex.Message, ex, DateTime.Now));
                     return;
                 }
 
@@ -55,23 +55,23 @@ namespace Migrator.WebWizForums.version7_9
                 while (reader.Read())
                 {
                     i++;
-                    bool x = false;
+                    bool categoryFound = false;
                     // If several top-level entries share the category name, the forum is added to
                     // each of them.
-                    foreach (Forum y in this.Objects)
-                        if (y.Name.Equals(reader.GetString(0)))
+                    foreach (Forum category in this.Objects)
+                        if (category.Name.Equals(reader.GetString(0)))
                         {
                             Forum newForum = new Forum(reader.GetString(1), reader.GetString(2));
-                            y.Forums.Add(newForum);
-                            x = true;
+                            category.Forums.Add(newForum);
+                            categoryFound = true;
                         }
-                    if (x == false)
+                    if (categoryFound == false)
                     {
                         // Categories have no description in the query, so they get an empty one.
-                        Forum newForum1 = new Forum(reader.GetString(0), "");
-                        Forum newForum2 = new Forum(reader.GetString(1), reader.GetString(2));
-                        newForum1.Forums.Add(newForum2);
-                        this.Objects.Add(newForum1);
+                        Forum newCategory = new Forum(reader.GetString(0), "");
+                        Forum newForum = new Forum(reader.GetString(1), reader.GetString(2));
+                        newCategory.Forums.Add(newForum);
+                        this.Objects.Add(newCategory);
                     }
                 }
                 reader.Close();
@@ -106,10 +106,10 @@ namespace Migrator.WebWizForums.version7_9
                             // Subjects are compared exactly and case-sensitively. A post is added
                             // as a reply to every existing post with that subject, or becomes a
                             // new thread when there is none.
-                            foreach (Post posts in thisForum.Posts)
-                                if (posts.Subject == newPost.Subject)
+                            foreach (Post thread in thisForum.Posts)
+                                if (thread.Subject == newPost.Subject)
                                 {
-                                    posts.Posts.Add(newPost);
+                                    thread.Posts.Add(newPost);
                                     found = true;
                                 }
                             if (found == false)

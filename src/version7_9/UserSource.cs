@@ -44,12 +44,12 @@ namespace Migrator.WebWizForums.version7_9
                     // With CloseConnection, closing the reader also closes the connection.
                     reader = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
                 }
-                catch (Exception x)
+                catch (Exception ex)
                 {
                     // A failed connection is marked 100 percent complete so anything polling
                     // Completed sees the action as finished, with the error event explaining why.
                     this.status.Completed = 100;
-                    status.AddEvent(new Event(EventType.Error, "Data Connection Failed!", x.Message, x, DateTime.Now));
+                    status.AddEvent(new Event(EventType.Error, "Data Connection Failed!", ex.Message, ex, DateTime.Now));
                     return;
                 }
 
@@ -83,9 +83,9 @@ namespace Migrator.WebWizForums.version7_9
                         newUser.Datelastvisited = reader.GetDateTime(15);
                         newUser.Timezone = reader.GetInt32(16);
                     }
-                    catch (Exception y)
+                    catch (Exception ex)
                     {
-                        status.AddEvent(new Event(EventType.Warning, "Missing Profile Data", reader.GetString(0) + " has missing profile data", y, DateTime.Now));
+                        status.AddEvent(new Event(EventType.Warning, "Missing Profile Data", reader.GetString(0) + " has missing profile data", ex, DateTime.Now));
                     }
                     this.Objects.Add(newUser);
                     // Example: after 3 of 8 rows, 3/8*100 = 37.5, which Math.Round turns into 38
