@@ -117,7 +117,7 @@ namespace Migrator.WebWizForums.version7_9
                         }
                     // total is a double so i / total is not integer division. Example: 1 of 3 rows
                     // gives 33.33, shown as 33.
-                    double total = 0d + PostSet.Tables[0].Rows.Count;
+                    double total = PostSet.Tables[0].Rows.Count;
                     this.Status.Completed = Convert.ToInt32(Math.Round(Convert.ToDecimal((i / total) * 100d), 0));
                     // row["Subject"] works because the column is named Subject in the result set,
                     // the same value as row[1].
